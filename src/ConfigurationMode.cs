@@ -1,0 +1,8 @@
+namespace CYNOLOR
+{
+    public enum ConfigurationMode
+    {
+        Static,
+        DHCP
+    }
+}

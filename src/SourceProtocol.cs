@@ -1,0 +1,8 @@
+namespace CYNOLOR
+{
+    public enum SourceProtocol
+    {
+        GigeVision,
+        FW
+    }
+}
