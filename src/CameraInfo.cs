@@ -4,10 +4,6 @@ using System.Net;
 
 namespace CYNOLOR
 {
-    /// <summary>
-    /// One camera as its discovery answer describes it. ObjectId and ParentObjectId link a row of
-    /// the tree to its parent; "none" marks a root.
-    /// </summary>
     public class CameraInfo
     {
         public Guid Id { get; set; } = Guid.NewGuid();

@@ -2,17 +2,6 @@ namespace CYNOLOR
 {
     partial class FormEdit
     {
-        private System.ComponentModel.IContainer components = null;
-
-        protected override void Dispose(bool disposing)
-        {
-            if (disposing && (components != null))
-            {
-                components.Dispose();
-            }
-            base.Dispose(disposing);
-        }
-
         #region Windows Form Designer generated code
 
         private void InitializeComponent()
@@ -38,38 +27,31 @@ namespace CYNOLOR
             this.checkBoxDhcp.Location = new System.Drawing.Point(110, 12);
             this.checkBoxDhcp.Text = "DHCP";
             this.checkBoxDhcp.CheckedChanged += new System.EventHandler(this.checkBoxDhcp_CheckedChanged);
-            this.labelIp.AutoSize = true;
             this.labelIp.Location = new System.Drawing.Point(12, 43);
             this.labelIp.Text = "IP Address";
             this.textBoxIp.Location = new System.Drawing.Point(110, 40);
             this.textBoxIp.Size = new System.Drawing.Size(160, 20);
-            this.labelMask.AutoSize = true;
             this.labelMask.Location = new System.Drawing.Point(12, 71);
             this.labelMask.Text = "Subnet Mask";
             this.textBoxMask.Location = new System.Drawing.Point(110, 68);
             this.textBoxMask.Size = new System.Drawing.Size(160, 20);
-            this.labelGateway.AutoSize = true;
             this.labelGateway.Location = new System.Drawing.Point(12, 99);
             this.labelGateway.Text = "Default Gateway";
             this.textBoxGateway.Location = new System.Drawing.Point(110, 96);
             this.textBoxGateway.Size = new System.Drawing.Size(160, 20);
-            this.labelDns1.AutoSize = true;
             this.labelDns1.Location = new System.Drawing.Point(12, 127);
             this.labelDns1.Text = "DNS 1";
             this.textBoxDns1.Location = new System.Drawing.Point(110, 124);
             this.textBoxDns1.Size = new System.Drawing.Size(160, 20);
-            this.labelDns2.AutoSize = true;
             this.labelDns2.Location = new System.Drawing.Point(12, 155);
             this.labelDns2.Text = "DNS 2";
             this.textBoxDns2.Location = new System.Drawing.Point(110, 152);
             this.textBoxDns2.Size = new System.Drawing.Size(160, 20);
-            this.labelMac.AutoSize = true;
             this.labelMac.Location = new System.Drawing.Point(12, 183);
             this.labelMac.Text = "MAC Address";
             this.textBoxMac.Location = new System.Drawing.Point(110, 180);
             this.textBoxMac.Size = new System.Drawing.Size(160, 20);
             this.textBoxMac.ReadOnly = true;
-            this.labelPassword.AutoSize = true;
             this.labelPassword.Location = new System.Drawing.Point(12, 211);
             this.labelPassword.Text = "Password";
             this.textBoxPassword.Location = new System.Drawing.Point(110, 208);
@@ -104,7 +86,6 @@ namespace CYNOLOR
             this.FormBorderStyle = System.Windows.Forms.FormBorderStyle.FixedDialog;
             this.StartPosition = System.Windows.Forms.FormStartPosition.CenterParent;
             this.ResumeLayout(false);
-            this.PerformLayout();
         }
 
         #endregion

@@ -12,9 +12,7 @@ namespace CYNOLOR
             return (UInt16)((x << 8) | (x >> 8));
         }
 
-        /// <summary>
-        /// Pads the text with NUL characters, or cuts it, to the given length.
-        /// </summary>
+        // Pads the text with NUL characters, or cuts it, to the given length.
         public static string NormalizeLength(string value, int length)
         {
             return value.Length >= length ? value.Substring(0, length) : value.PadRight(length, '\0');

@@ -10,17 +10,16 @@ using System.Threading.Tasks;
 namespace CYNOLOR
 {
     /// <summary>
-    /// The base of both discovery senders. It binds the local port, sends discovery to the
-    /// BroadcastAddress setting and receives the answers on a background thread. Every change of
-    /// the cameras list and every call of the form runs on the UI thread through Invoke, under
-    /// lockCameras.
+    /// The base of both senders. Answers are received on a background thread; changes of the
+    /// cameras list and calls of the form run on the UI thread through Invoke, under lockCameras.
     /// </summary>
     public abstract class UdpSender : IDisposable
     {
-        protected readonly FormMain form;
-        protected readonly List<CameraInfo> cameras;
-        protected readonly object lockCameras;
         protected SetIpMessage pending;
+        protected string noAnswer = "The camera did not answer.";
+        readonly FormMain form;
+        readonly List<CameraInfo> cameras;
+        readonly object lockCameras;
         readonly int remotePort;
         readonly UdpClient client;
         volatile bool disposed;
@@ -38,7 +37,10 @@ namespace CYNOLOR
             this.lockCameras = lockCameras;
             try
             {
-                client = new UdpClient(localPort) { EnableBroadcast = true };
+                // Without ExclusiveAddressUse Mono would share a port that another program holds.
+                UdpClient udpClient = new UdpClient { ExclusiveAddressUse = true, EnableBroadcast = true };
+                udpClient.Client.Bind(new IPEndPoint(IPAddress.Any, localPort));
+                client = udpClient;
             }
             catch (SocketException ex)
             {
@@ -58,10 +60,7 @@ namespace CYNOLOR
                 Send(DiscoveryBytes(), ConfigurationManager.AppSettings["BroadcastAddress"]);
         }
 
-        /// <summary>
-        /// Sends the set-IP to the camera's current address. Without an answer within 5 s of
-        /// TimeCreated the user is told that the camera did not answer.
-        /// </summary>
+        // Without an answer within 5 s of TimeCreated the user is told that the camera did not answer.
         public void SetIp(SetIpMessage message)
         {
             if (!IsConnected)
@@ -71,13 +70,8 @@ namespace CYNOLOR
             Task.Delay(message.TimeCreated.AddSeconds(5) - DateTime.Now).ContinueWith(t =>
             {
                 if (Interlocked.CompareExchange(ref pending, null, message) == message)
-                    Show(NoAnswer);
+                    Show(noAnswer);
             });
-        }
-
-        protected virtual string NoAnswer
-        {
-            get { return "The camera did not answer."; }
         }
 
         protected void Answered()
@@ -132,7 +126,7 @@ namespace CYNOLOR
             IPEndPoint remote = null;
             while (!disposed)
             {
-                // A datagram that is no answer, or a closed socket or form, ends in an exception.
+                // A datagram that is no answer, or a closed socket or form, ends here.
                 try
                 {
                     Received(client.Receive(ref remote));

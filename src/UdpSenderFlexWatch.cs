@@ -15,16 +15,12 @@ namespace CYNOLOR
         public UdpSenderFlexWatch(FormMain form, int localPort, int remotePort, List<CameraInfo> cameras, object lockCameras)
             : base(form, localPort, remotePort, cameras, lockCameras)
         {
+            noAnswer += " The password may be wrong.";
         }
 
         protected override byte[] DiscoveryBytes()
         {
             return new DiscoveryMessageFw().GetBytes();
-        }
-
-        protected override string NoAnswer
-        {
-            get { return "The camera did not answer. The password may be wrong."; }
         }
 
         // The camera's discovery answer with the new settings, then the digest of those 91 bytes

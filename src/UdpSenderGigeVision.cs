@@ -19,42 +19,39 @@ namespace CYNOLOR
 
         protected override byte[] DiscoveryBytes()
         {
-            return Command(0x11, 0x0002, new byte[0]);
+            return Command(0x11, 0x02, new byte[0]);
         }
 
         // IP, mask and gateway all 0.0.0.0 ask the camera to use DHCP.
         protected override byte[] SetIpBytes(SetIpMessage message)
         {
             byte[] payload = new byte[56];
-            BigEndian(message.MacHi, 2).CopyTo(payload, 2);
-            BigEndian(message.MacLow, 4).CopyTo(payload, 4);
+            BitConverter.GetBytes(IPAddress.HostToNetworkOrder((short)message.MacHi)).CopyTo(payload, 2);
+            BitConverter.GetBytes(IPAddress.HostToNetworkOrder((int)message.MacLow)).CopyTo(payload, 4);
             if (!message.DhcpEnabled)
             {
                 UdpHelperFunctions.IpBytes(message.Ip).CopyTo(payload, 20);
                 UdpHelperFunctions.IpBytes(message.Mask).CopyTo(payload, 36);
                 UdpHelperFunctions.IpBytes(message.Gateway).CopyTo(payload, 52);
             }
-            byte[] bytes = Command(0x01, 0x0004, payload);
+            byte[] bytes = Command(0x01, 0x04, payload);
             forceIpReqId = reqId;
             return bytes;
         }
 
-        byte[] Command(byte flags, UInt16 command, byte[] payload)
+        // Command and payload length fit in the low byte of their 2 bytes; req_id is never 0.
+        byte[] Command(byte flags, byte command, byte[] payload)
         {
-            // req_id is never 0
             reqId = (UInt16)(reqId % 0xffff + 1);
-            List<byte> bytes = new List<byte> { 0x42, flags };
-            bytes.AddRange(BigEndian(command, 2));
-            bytes.AddRange(BigEndian((uint)payload.Length, 2));
-            bytes.AddRange(BigEndian(reqId, 2));
-            bytes.AddRange(payload);
-            return bytes.ToArray();
-        }
-
-        static byte[] BigEndian(uint value, int length)
-        {
-            byte[] bytes = BitConverter.GetBytes(IPAddress.HostToNetworkOrder((int)value));
-            return length == 2 ? new[] { bytes[2], bytes[3] } : bytes;
+            byte[] bytes = new byte[8 + payload.Length];
+            bytes[0] = 0x42;
+            bytes[1] = flags;
+            bytes[3] = command;
+            bytes[5] = (byte)payload.Length;
+            bytes[6] = (byte)(reqId >> 8);
+            bytes[7] = (byte)reqId;
+            payload.CopyTo(bytes, 8);
+            return bytes;
         }
 
         // The payload of an answer starts at byte 8.

@@ -1,6 +1,5 @@
-// A plain stand-in for the network cameras, devices this project can't have here. It reads a
-// cameras file, answers GigE Vision discovery on UDP 13956 and FW discovery on UDP 51000 with one
-// answer per camera, and applies a FORCEIP or an FW set-IP for one of its MACs, keeping the change.
+// A plain stand-in for the network cameras, devices this project can't have here: it answers
+// GigE Vision (UDP 13956) and FW (UDP 51000) for the cameras of a cameras file.
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -15,8 +14,7 @@ namespace CameraStub
 {
     public class CameraStandIn : IDisposable
     {
-        // Each camera is its line of the cameras file, split at '|': 0 protocol, 1 MAC, 2 IP, 3 mask,
-        // 4 gateway, 5 DHCP, 6 model, 7 firmware, 8 serial; GigE: 9 info; FW: 9 DNS 1, 10 DNS 2, 11 password.
+        // Each camera is its line of the cameras file split at '|'.
         readonly List<string[]> cameras;
         readonly UdpClient gige = new UdpClient(13956);
         readonly UdpClient fw = new UdpClient(51000);
@@ -45,7 +43,7 @@ namespace CameraStub
                     byte[] request = client.Receive(ref from);
                     Console.WriteLine("request of " + request.Length + " bytes from " + from);
                     lock (cameras)
-                        foreach (byte[] a in answer(request).ToList())
+                        foreach (byte[] a in answer(request))
                         {
                             client.Send(a, a.Length, from);
                             Console.WriteLine("answer of " + a.Length + " bytes to " + from);

@@ -18,7 +18,7 @@ namespace BrightIdeasSoftware
         public bool Groupable { get; set; }
         public bool Hideable { get; set; }
         public bool IsEditable { get; set; }
-        public bool IsVisible { get; set; } = true;
+        public bool IsVisible { get; set; }
     }
 
     public class OLVListItem : ListViewItem
@@ -34,7 +34,7 @@ namespace BrightIdeasSoftware
 
     public class ObjectListView : ListView, ISupportInitialize
     {
-        public enum ColumnSelectBehaviour { None, InlineMenu, Submenu, ModelDialog }
+        public enum ColumnSelectBehaviour { None }
 
         public List<OLVColumn> AllColumns { get; } = new List<OLVColumn>();
         public bool CellEditUseWholeCell { get; set; }
@@ -43,11 +43,7 @@ namespace BrightIdeasSoftware
         public ColumnSelectBehaviour SelectColumnsOnRightClickBehaviour { get; set; }
         public bool ShowFilterMenuOnRightClick { get; set; }
         public event EventHandler<BeforeSortingEventArgs> BeforeSorting;
-
-        public int SelectedIndex
-        {
-            get { return SelectedIndices.Count > 0 ? SelectedIndices[0] : -1; }
-        }
+        public int SelectedIndex => SelectedIndices.Count > 0 ? SelectedIndices[0] : -1;
 
         // The objects added as rows, and the rows shown: each root followed by its children.
         protected List<object> objects = new List<object>();
@@ -76,8 +72,8 @@ namespace BrightIdeasSoftware
             BuildList();
         }
 
-        public void UpdateObject(object modelObject) { BuildList(); }
-        public void RefreshObject(object modelObject) { BuildList(); }
+        public void UpdateObject(object modelObject) => BuildList();
+        public void RefreshObject(object modelObject) => BuildList();
 
         public void Sort(OLVColumn column)
         {
@@ -88,11 +84,10 @@ namespace BrightIdeasSoftware
         public OLVListItem GetItem(int index)
         {
             object row = rows[index];
-            OLVListItem item = new OLVListItem { RowObject = row, IndentCount = IsRoot(row) ? 0 : 1 };
+            OLVListItem item = new OLVListItem { RowObject = row, IndentCount = IsRoot(row) ? 0 : 1, ImageIndex = ImageOf(row) == null ? -1 : index };
             item.Text = CellText(row, 0);
             for (int i = 1; i < Columns.Count; ++i)
                 item.SubItems.Add(CellText(row, i));
-            item.ImageIndex = ImageOf(row) == null ? -1 : index;
             return item;
         }
 
@@ -105,8 +100,8 @@ namespace BrightIdeasSoftware
                 Sort(args.ColumnToSort);
         }
 
-        protected virtual bool IsRoot(object modelObject) { return true; }
-        protected virtual IEnumerable<object> Children(object modelObject) { return new object[0]; }
+        protected virtual bool IsRoot(object modelObject) => true;
+        protected virtual IEnumerable<object> Children(object modelObject) => new object[0];
 
         protected void BuildList()
         {
@@ -116,7 +111,7 @@ namespace BrightIdeasSoftware
                 rows.Add(root);
                 rows.AddRange(Sorted(Children(root)));
             }
-            // One image slot a row, so that a row's image is found by its index.
+            // One image a row, so that a row's image has the row's index.
             SmallImageList.Images.Clear();
             foreach (object row in rows)
                 SmallImageList.Images.Add(ImageOf(row) ?? new Bitmap(1, 1));
@@ -124,25 +119,15 @@ namespace BrightIdeasSoftware
             Invalidate();
         }
 
-        IEnumerable<object> Sorted(IEnumerable<object> list)
-        {
-            return sortColumn == null ? list : list.OrderBy(o => Aspect(o, sortColumn.AspectName), Comparer<object>.Default);
-        }
+        IEnumerable<object> Sorted(IEnumerable<object> list) =>
+            sortColumn == null ? list : list.OrderBy(o => Aspect(o, sortColumn.AspectName), Comparer<object>.Default);
 
-        Image ImageOf(object row)
-        {
-            return Aspect(row, ((OLVColumn)Columns[0]).ImageAspectName) as Image;
-        }
+        Image ImageOf(object row) => Aspect(row, ((OLVColumn)Columns[0]).ImageAspectName) as Image;
 
-        string CellText(object row, int column)
-        {
-            return Convert.ToString(Aspect(row, ((OLVColumn)Columns[column]).AspectName));
-        }
+        string CellText(object row, int column) => Convert.ToString(Aspect(row, ((OLVColumn)Columns[column]).AspectName));
 
-        protected static object Aspect(object modelObject, string aspectName)
-        {
-            return aspectName == null ? null : modelObject.GetType().GetProperty(aspectName).GetValue(modelObject);
-        }
+        protected static object Aspect(object modelObject, string aspectName) =>
+            aspectName == null ? null : modelObject.GetType().GetProperty(aspectName).GetValue(modelObject);
     }
 
     public class DataTreeListView : ObjectListView
@@ -165,16 +150,10 @@ namespace BrightIdeasSoftware
             }
         }
 
-        protected override bool IsRoot(object modelObject)
-        {
-            return Equals(Aspect(modelObject, ParentKeyAspectName), RootKeyValueString);
-        }
+        protected override bool IsRoot(object modelObject) => Equals(Aspect(modelObject, ParentKeyAspectName), RootKeyValueString);
 
         // A root's children are read from the data source: the objects whose parent key is its key.
-        protected override IEnumerable<object> Children(object modelObject)
-        {
-            object key = Aspect(modelObject, KeyAspectName);
-            return dataSource == null ? new object[0] : dataSource.Cast<object>().Where(o => Equals(Aspect(o, ParentKeyAspectName), key));
-        }
+        protected override IEnumerable<object> Children(object modelObject) =>
+            (dataSource ?? new object[0]).Cast<object>().Where(o => Equals(Aspect(o, ParentKeyAspectName), Aspect(modelObject, KeyAspectName)));
     }
 }
