@@ -83,7 +83,7 @@ namespace CYNOLOR
 
         void Show(string message)
         {
-            form.Invoke((Action)(() => form.ShowMessage(message, "Set IP")));
+            form.BeginInvoke((Action)(() => form.ShowMessage(message, "Set IP")));
         }
 
         // A camera already listed, by its MAC, is updated in place; a new one is added.
