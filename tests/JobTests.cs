@@ -187,8 +187,11 @@ namespace CYNOLOR.Tests
             form.Controls.OfType<Button>().Single().PerformClick();
             Assert.Empty(Rows);
             Assert.Empty(form.cameras);
-            Call(form, "timerDiscover_Tick", null, EventArgs.Empty);
-            Assert.True(Until(() => Rows.Count == 4));
+            // FW first this time: the FW cameras nest when the LPR unit comes.
+            Field<UdpSender>(form, "udpSenderFlexWatch").Discover();
+            Assert.True(Until(() => Rows.Count == 2));
+            Field<UdpSender>(form, "udpSenderGigeVision").Discover();
+            Assert.True(Until(() => Rows.Count == 4 && Row("00:0F:7C:00:00:11").PartNumber == "LPR"));
         }
 
         [Fact]
