@@ -11,7 +11,8 @@ namespace CYNOLOR
 {
     /// <summary>
     /// The base of both senders. Answers are received on a background thread; changes of the
-    /// cameras list and calls of the form run on the UI thread through Invoke, under lockCameras.
+    /// cameras list and calls of the form are queued to the UI thread with BeginInvoke (Mono runs
+    /// an Invoke during Load on the calling thread), under lockCameras.
     /// </summary>
     public abstract class UdpSender : IDisposable
     {
@@ -89,7 +90,7 @@ namespace CYNOLOR
         // A camera already listed, by its MAC, is updated in place; a new one is added.
         protected void AddOrUpdate(CameraInfo ci)
         {
-            form.Invoke((Action)(() =>
+            form.BeginInvoke((Action)(() =>
             {
                 lock (lockCameras)
                 {

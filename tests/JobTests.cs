@@ -27,7 +27,7 @@ namespace CYNOLOR.Tests
         {
             dialogs.Tick += (s, e) =>
             {
-                foreach (Form f in Application.OpenForms.Cast<Form>().Where(f => f != form && (onEdit != null || !(f is FormEdit))).ToList())
+                foreach (Form f in Application.OpenForms.Cast<Form>().Where(f => !(f is FormMain) && (onEdit != null || !(f is FormEdit))).ToList())
                 {
                     try
                     {
@@ -49,7 +49,7 @@ namespace CYNOLOR.Tests
 
         public void Dispose()
         {
-            dialogs.Stop();
+            dialogs.Dispose();
             form.Close();
             stub.Dispose();
         }
@@ -155,6 +155,13 @@ namespace CYNOLOR.Tests
             Assert.True(Until(() => messages.Any(m => m.Contains("took the new settings"))));
             Call(form, "timerDiscover_Tick", null, EventArgs.Empty);
             Assert.True(Until(() => Row("00:0F:7C:00:00:01").Ip == "127.0.0.20"));
+            Activate("00:0F:7C:00:00:01", edit =>
+            {
+                edit.DhcpEnabled = true;
+                edit.AcceptButton.PerformClick();
+            });
+            Call(form, "timerDiscover_Tick", null, EventArgs.Empty);
+            Assert.True(Until(() => Row("00:0F:7C:00:00:01").ConfigurationMode == ConfigurationMode.DHCP));
         }
 
         [Fact]
