@@ -49,6 +49,7 @@ namespace BrightIdeasSoftware
         protected List<object> objects = new List<object>();
         List<object> rows = new List<object>();
         OLVColumn sortColumn;
+        readonly Bitmap blank = new Bitmap(1, 1);
 
         public ObjectListView()
         {
@@ -114,7 +115,7 @@ namespace BrightIdeasSoftware
             // One image a row, so that a row's image has the row's index.
             SmallImageList.Images.Clear();
             foreach (object row in rows)
-                SmallImageList.Images.Add(ImageOf(row) ?? new Bitmap(1, 1));
+                SmallImageList.Images.Add(ImageOf(row) ?? blank);
             VirtualListSize = rows.Count;
             Invalidate();
         }
