@@ -28,10 +28,10 @@ namespace CYNOLOR
             this.sender = "";
             // seq_time is a uint but receives a 16-bit value, so its upper two bytes are always
             // zero.
-            this.seq_time = UdpHelperFunctions.SwapBytes((UInt16)1); // default used only
-            this.command = UdpHelperFunctions.SwapBytes((UInt16)1); /* discovery request command */
-            this.extra = (UInt16)1;         /*  Can excluded when sending the mesage from camera to PC*/
-            this.clidata1 = (UInt16)0;      /*  Can excluded when sending the mesage from camera to PC*/
+            this.seq_time = UdpHelperFunctions.SwapBytes(1); // default used only
+            this.command = UdpHelperFunctions.SwapBytes(1); /* discovery request command */
+            this.extra = 1;         /*  Can excluded when sending the mesage from camera to PC*/
+            this.clidata1 = 0;      /*  Can excluded when sending the mesage from camera to PC*/
             // Next(0xffff) yields 0 to 0xfffe. A new Random per message is seeded from the clock,
             // so messages built in quick succession can share this value.
             this.clidata2 = UdpHelperFunctions.SwapBytes((UInt16)new Random().Next(0xffff)); /*  Can excluded when sending the mesage from camera to PC*/

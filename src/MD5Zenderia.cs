@@ -11,8 +11,7 @@ namespace CYNOLOR
     {
         public static MemoryStream MD5Init()
         {
-            MemoryStream context = new MemoryStream();
-            return context;
+            return new MemoryStream();
         }
         public static void MD5Update(MemoryStream context, byte[] source, int length)
         {
@@ -35,8 +34,7 @@ namespace CYNOLOR
             context.Read(bytes, 0, (int)context.Length);
             context.Seek(position, SeekOrigin.Begin);
             //Calculate
-            SHA256 sha256 = SHA256.Create();
-            return sha256.ComputeHash(bytes);
+            return SHA256.Create().ComputeHash(bytes);
         }
     }
 }

@@ -31,7 +31,7 @@ namespace CYNOLOR
             Array.Copy(message.DiscoveryAckByteArray, bytes, 91);
             BitConverter.GetBytes((uint)bytes.Length).CopyTo(bytes, 4);
             message.Mac.Split(':').Select(h => Convert.ToByte(h, 16)).ToArray().CopyTo(bytes, 8);
-            BitConverter.GetBytes(UdpHelperFunctions.SwapBytes((UInt16)3)).CopyTo(bytes, 20);
+            BitConverter.GetBytes(UdpHelperFunctions.SwapBytes(3)).CopyTo(bytes, 20);
             UdpHelperFunctions.IpBytes(message.Ip).CopyTo(bytes, 22);
             UdpHelperFunctions.IpBytes(message.Mask).CopyTo(bytes, 26);
             UdpHelperFunctions.IpBytes(message.Gateway).CopyTo(bytes, 30);
@@ -51,7 +51,7 @@ namespace CYNOLOR
         protected override void Received(byte[] data)
         {
             UInt16 command = BitConverter.ToUInt16(data, 20);
-            if (command != UdpHelperFunctions.SwapBytes((UInt16)2) && command != UdpHelperFunctions.SwapBytes((UInt16)4))
+            if (command != UdpHelperFunctions.SwapBytes(2) && command != UdpHelperFunctions.SwapBytes(4))
                 return;
 
             string serialNumber = UdpHelperFunctions.Text(data, 75, 16);
@@ -74,7 +74,7 @@ namespace CYNOLOR
                 DiscoveryAckMessage = data.Take(91).ToArray()
             };
             SetIpMessage message = pending;
-            if (command == UdpHelperFunctions.SwapBytes((UInt16)4) && message != null && message.Mac == ci.Mac)
+            if (command == UdpHelperFunctions.SwapBytes(4) && message != null && message.Mac == ci.Mac)
                 Answered();
             AddOrUpdate(ci);
         }
