@@ -13,9 +13,9 @@ using Xunit;
 
 namespace CYNOLOR.Tests
 {
-    // The jobs, through the main window and the camera stand-in. A timer hands the edit dialog
+    // The program as a user runs it, with the camera stand-in. A timer hands the edit dialog
     // to onEdit, and closes a message box, or a dialog whose test failed, keeping its texts.
-    public class JobTests : IDisposable
+    public class FormMainTests : IDisposable
     {
         readonly CameraStandIn stub = new CameraStandIn("cameras.txt");
         readonly FormMain form = new FormMain();
@@ -23,7 +23,7 @@ namespace CYNOLOR.Tests
         readonly System.Windows.Forms.Timer dialogs = new System.Windows.Forms.Timer { Interval = 100 };
         Action<FormEdit> onEdit;
 
-        public JobTests()
+        public FormMainTests()
         {
             dialogs.Tick += (s, e) =>
             {
@@ -88,7 +88,7 @@ namespace CYNOLOR.Tests
         }
 
         [Fact]
-        public void Job1_StartShowsWindowAndCloseDisposesSenders()
+        public void StartShowsWindowAndCloseDisposesSenders()
         {
             Start();
             Assert.Equal("CyteLio 6.0.3", form.Text);
@@ -104,7 +104,7 @@ namespace CYNOLOR.Tests
         }
 
         [Fact]
-        public void Job2_GigeCamerasAreListedOnce()
+        public void GigeCamerasAreListedOnce()
         {
             Start();
             Assert.Equal("GV0002 GV-1300 PN-1300 DHCP 127.0.0.9 255.0.0.0 127.0.0.1 2.0.7 00:0F:7C:00:00:02",
@@ -117,7 +117,7 @@ namespace CYNOLOR.Tests
         }
 
         [Fact]
-        public void Job3And4_FwCamerasNestUnderTheLprUnit()
+        public void FwCamerasNestUnderTheLprUnit()
         {
             Start();
             Assert.Equal(new[] { "00:0F:7C:00:00:01", "00:0F:7C:00:00:11", "00:0F:7C:00:00:12" }, Rows.Take(3).Select(c => c.Mac));
@@ -131,7 +131,7 @@ namespace CYNOLOR.Tests
         }
 
         [Fact]
-        public void Job5_IpColumnSortsByAddress()
+        public void IpColumnSortsByAddress()
         {
             Start();
             Call(List, "OnColumnClick", new ColumnClickEventArgs(5));
@@ -141,7 +141,7 @@ namespace CYNOLOR.Tests
         }
 
         [Fact]
-        public void Job6_SetIpOfGigeCamera()
+        public void SetIpOfGigeCamera()
         {
             Start();
             Activate("00:0F:7C:00:00:01", edit =>
@@ -165,7 +165,7 @@ namespace CYNOLOR.Tests
         }
 
         [Fact]
-        public void Job7_SetIpOfFwCameraNeedsItsPassword()
+        public void SetIpOfFwCameraNeedsItsPassword()
         {
             Start();
             Activate("00:0F:7C:00:00:11", edit =>
@@ -188,7 +188,7 @@ namespace CYNOLOR.Tests
         }
 
         [Fact]
-        public void Job8_ClearListEmptiesUntilTheNextDiscovery()
+        public void ClearListEmptiesUntilTheNextDiscovery()
         {
             Start();
             form.Controls.OfType<Button>().Single().PerformClick();
@@ -217,7 +217,7 @@ namespace CYNOLOR.Tests
         }
 
         [Fact]
-        public void Job9_TakenPortIsReportedOnceAndFwGoesOn()
+        public void TakenPortIsReportedOnceAndFwGoesOn()
         {
             using (new UdpClient(50000))
             {
