@@ -26,9 +26,7 @@ namespace CYNOLOR
             this.version = "SFK\0";
             this.length = 28;  /* Value is 28*/
             this.sender = "";
-            // seq_time is a uint but receives a 16-bit value, so its upper two bytes are always
-            // zero.
-            this.seq_time = UdpHelperFunctions.SwapBytes(1); // default used only
+            this.seq_time = (uint)UdpHelperFunctions.SwapBytes(1) << 16; // default used only
             this.command = UdpHelperFunctions.SwapBytes(1); /* discovery request command */
             this.extra = 1;         /*  Can excluded when sending the mesage from camera to PC*/
             this.clidata1 = 0;      /*  Can excluded when sending the mesage from camera to PC*/

@@ -90,7 +90,7 @@ namespace CYNOLOR
             {
 
                 // see if there is a matching LPR
-                CameraInfo ov = cameras.Where(c => c.LprMac != null).FirstOrDefault(c => c.OvMac.ToLower() == ci.Mac.ToLower());
+                CameraInfo ov = cameras.Where(c => c.OvMac != null).FirstOrDefault(c => c.OvMac.ToLower() == ci.Mac.ToLower());
                 if (removed == null || !ov.Equals(removed))
                 {
                     if (ov != null)

@@ -127,6 +127,8 @@ namespace CYNOLOR.Tests
             Assert.Equal(ConfigurationMode.DHCP, ov.ConfigurationMode);
             Assert.Equal(91, lpr.DiscoveryAckMessage.Length);
             Assert.NotNull(ov.Image);
+            form.cameras.Add(new CameraInfo { LprMac = "" });
+            form.UpdateObject(lpr);
             Assert.Equal(1, List.GetItem(1).IndentCount);
         }
 

@@ -14,7 +14,7 @@ namespace CYNOLOR.Tests
             Assert.Equal(28, bytes.Length);
             Assert.Equal(new byte[] { (byte)'S', (byte)'F', (byte)'K', 0, 28, 0, 0, 0, (byte)'0' }, bytes.Take(9));
             Assert.Equal((byte)'7', bytes[15]);
-            Assert.Equal(new byte[] { 0, 1, 0, 0, 0, 1 }, bytes.Skip(16).Take(6));
+            Assert.Equal(new byte[] { 0, 0, 0, 1, 0, 1 }, bytes.Skip(16).Take(6));
             Assert.Equal("ab\0\0", UdpHelperFunctions.NormalizeLength("ab", 4));
         }
 
